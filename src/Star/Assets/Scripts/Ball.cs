@@ -29,7 +29,7 @@ public class Ball : MonoBehaviour {
     {
         if (!isFlying)
         {
-            CirularMotion(sun);
+            CircularMotion(sun);
             LookAt(transform.position,sun.position);
         }
         if (Input.GetMouseButtonDown(0)&&!isFlying)
@@ -54,7 +54,7 @@ public class Ball : MonoBehaviour {
             star.Remove(collision.gameObject);
             if (star.Count == 0)
             {
-                Invoke("NextScence", 1);
+                Invoke("NextScene", 1);
             }
         }
         if (collision.transform.CompareTag("Wall"))
@@ -66,7 +66,7 @@ public class Ball : MonoBehaviour {
             GameManager.instance.End();
         }
     }
-    public void CirularMotion(Transform sun)
+    public void CircularMotion(Transform sun)
     {
         transform.RotateAround(sun.position, Vector3.forward, speed*Time.deltaTime);
 
@@ -84,7 +84,7 @@ public class Ball : MonoBehaviour {
 
 
     }
-    public void NextScence() {
+    public void NextScene() {
         GameManager.instance.Next();
     }
 }
