@@ -19,10 +19,10 @@ public class CameraFollow : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        CameraF();
+        Follow();
     }
 
-    private void CameraF()
+    private void Follow()
     {
         float x = target.position.x;
         float y = target.position.y;
