@@ -16,7 +16,7 @@ public class GameManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Invoke("Des", 0.5f);
+        Invoke("DestroyStartUi", 0.5f);
     }
 
     public void Play() {
@@ -30,7 +30,7 @@ public class GameManager : MonoBehaviour
     public void ReStart() {
         SceneManager.LoadScene(level);
     }
-    public void Des() { 
+    public void DestroyStartUi() { 
         Destroy(startUi);
     }
     public void End() {
